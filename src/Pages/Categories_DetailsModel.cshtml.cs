@@ -1,0 +1,23 @@
+using Acg2RazorEfAPI.BusinessObject.Base;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.RazorPages;
+using BusinessObject = Acg2RazorEfAPI.BusinessObject;
+
+namespace Acg2RazorEf.Pages
+{
+    public class Categories_DetailsModel : PageModel
+	{
+		[BindProperty]
+		public BusinessObject.Categories Categories { get; set; }
+		
+		[BindProperty]
+		public string ReturnUrl { get; set; }
+
+		public void OnGet(int id, string returnUrl)
+		{
+			BusinessObject.Categories obj = CategoriesBase.SelectByPrimaryKey(id);
+			Categories = obj;
+			ReturnUrl = returnUrl;
+		}
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.RazorPages;
+using Microsoft.Extensions.Configuration;
+using Acg2RazorEfAPI.Models;
+using Acg2RazorEfAPI.Domain;
+using Acg2RazorEfAPI.BusinessObject;
+using Acg2RazorEfAPI.BusinessObject.Base;
+using Acg2RazorEfAPI.Models.Base;
+using Acg2RazorEfAPI.Controller;
+using Newtonsoft.Json;
+
+namespace Acg2RazorEf.Pages
+{
+	public class Categories_ListInlineModel : PageModel
+	{
+
+
+
+
+		public void OnGet()
+		{
+		}
+
+		#region Add Edit Remove
+
+		public IActionResult OnGetRemove(int id)
+		{
+
+			CategoriesBase.Delete(id);
+
+			return new JsonResult(true);
+		}
+
+		public IActionResult OnGetAdd(string serializedData)
+		{
+			var objCategories = JsonConvert.DeserializeObject<Categories>(serializedData);
+
+
+			CategoriesFunctions.AddOrEdit(objCategories, CrudOperation.Insert, true);
+
+			return new JsonResult(true);
+		}
+
+		public IActionResult OnGetUpdate(int id, string serializedData)
+		{
+			var objCategories = JsonConvert.DeserializeObject<Categories>(serializedData);
+
+
+			CategoriesFunctions.AddOrEdit(objCategories, CrudOperation.Update, true);
+
+			return new JsonResult(true);
+		}
+
+		#endregion
+
+		#region Grid Calls
+
+		public IActionResult OnGetGridData(string sidx, string sord, int _page, int rows, bool isforJqGrid = true)
+		{
+
+			var itemCount = CategoriesBase.GetRecordCount();
+			var skipRows = (_page * rows) - rows;
+
+			var objCategorieses = CategoriesBase.SelectSkipAndTake(rows, skipRows, String.Concat(sidx, " ", sord));
+
+
+			var totalPages = (int)Math.Ceiling((float)itemCount / (float)rows);
+
+			if (objCategorieses == null)
+				return new JsonResult("{ total = 0, page = 0, records = 0, rows = null }");
+
+
+			var gridData = new
+			{
+				total = totalPages,
+				page = _page,
+				records = itemCount,
+				rows = objCategorieses.Select(objCategories => new
+				{
+					id = (int)objCategories.CategoryID,
+					cell = new[] { objCategories.CategoryID.ToString(), objCategories.CategoryName, objCategories.Description }
+				}).ToArray()
+			};
+			return new JsonResult(gridData);
+		}
+		#endregion
+
+	}
+}

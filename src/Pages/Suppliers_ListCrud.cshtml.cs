@@ -1,0 +1,84 @@
+using System;
+using System.Linq;
+using System.ComponentModel.DataAnnotations;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.RazorPages;
+using Acg2RazorEfAPI.BusinessObject;
+using Acg2RazorEfAPI.BusinessObject.Base;
+using Newtonsoft.Json;
+namespace Acg2RazorEf.Pages
+{
+    public class Suppliers_ListCrudModel : PageModel
+    {
+        [BindProperty]
+        public Acg2RazorEfAPI.BusinessObject.Suppliers Suppliers{get;set;}
+        public void OnGet()
+        {
+            SetData();
+        }
+        public IActionResult OnGetAdd(string serializedData)
+        {
+            Suppliers objSuppliers = JsonConvert.DeserializeObject<Suppliers>(serializedData);
+            SuppliersFunctions.AddOrEdit(objSuppliers, Acg2RazorEfAPI.Domain.CrudOperation.Add, true);
+            return new JsonResult(true);
+        }
+        public IActionResult OnGetUpdate(string serializedData)
+        {
+            Suppliers objSuppliers = JsonConvert.DeserializeObject<Suppliers>(serializedData);
+            SuppliersFunctions.AddOrEdit(objSuppliers, Acg2RazorEfAPI.Domain.CrudOperation.Edit, true);
+            return new JsonResult(true);
+        }
+        public IActionResult OnGetRemove(int id)
+        {
+            Acg2RazorEfAPI.BusinessObject.Base.SuppliersBase.Delete(id);
+            return new JsonResult(true);
+        }
+        private void SetData()
+        {
+            Suppliers = new Acg2RazorEfAPI.BusinessObject.Suppliers();
+        }
+        public IActionResult OnGetGridData(string sidx, string sord, int _page, int rows, bool isforJqGrid = true)
+        {
+            
+            int totalRecords = default(int);
+            totalRecords = SuppliersBase.GetRecordCount();
+            int intStart = (_page * rows) - rows;
+            var list = SuppliersBase.SelectSkipAndTake(rows, intStart, sidx + " " + sord);
+            int totalPages = (int)Math.Ceiling((float)totalRecords / (float)rows);
+            if (list!=null)
+            {
+                //To exclude the nulls in data passed to json object per jqgrid documentation https://www.trirand.com/jqgridwiki/doku.php?id=wiki:retrieving_data
+                var jsonData = new
+                {
+                    total = totalPages,
+                    page = _page,
+                    records = totalRecords,
+                    rows = (from objSuppliers in list
+                            select new
+                            {
+                                id = objSuppliers.SupplierID,
+                                cell = new string[] { objSuppliers.SupplierID.ToString()
+,objSuppliers.CompanyName
+,objSuppliers.ContactName
+,objSuppliers.ContactTitle
+,objSuppliers.Address
+,objSuppliers.City
+,objSuppliers.Region1
+,objSuppliers.PostalCode
+,objSuppliers.Country
+,objSuppliers.Phone
+,objSuppliers.Fax
+,objSuppliers.HomePage
+,},
+                            }).ToArray()
+                };
+                return new JsonResult(jsonData);
+            }
+            else
+            {
+                var jsonData = "{ total = 0, page = 0, records = 0, rows = null }";
+                return new JsonResult(jsonData);
+            }
+        }
+    }
+}

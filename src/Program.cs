@@ -1,0 +1,19 @@
+using Microsoft.AspNetCore;
+using Microsoft.AspNetCore.Hosting;
+
+namespace Acg2RazorEf
+{
+    public class Program
+    {
+        public static void Main(string[] args)
+        {
+			BuildWebHost(args).Run();
+        }
+
+		public static IWebHost BuildWebHost(string[] args) =>
+			WebHost.CreateDefaultBuilder(args)
+				.UseStartup<Startup>()
+				.Build();
+		
+    }
+}
