@@ -1,3 +1,4 @@
+using Acg2RazorEfAPI.Models;
 using Microsoft.AspNetCore.Antiforgery;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -18,8 +19,10 @@ namespace Acg2RazorEf
         // This method gets called by the runtime. Use this method to add services to the container.
         public void ConfigureServices(IServiceCollection services)
         {
-			services.AddMvc();
+			services.AddMvc(o => o.EnableEndpointRouting = false);
 			services.AddAntiforgery(o => o.HeaderName = "XSRF - TOKEN");
+			NorthwindContext.ConnectionString = Configuration.GetConnectionString("Northwind");
+			using (var db = new NorthwindContext()) db.Database.EnsureCreated();
 		}
 
         // This method gets called by the runtime. Use this method to configure the HTTP request pipeline.

@@ -1,6 +1,5 @@
 using Acg2RazorEfAPI.BusinessObject;
 using Acg2RazorEfAPI.Domain;
-using Acg2RazorEfAPI.Domain.Exceptions;
 using System.Collections.Generic;
 using System;
 using System.Linq;
@@ -31,11 +30,11 @@ namespace Acg2RazorEf.Pages
                 var myJson = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, dynamic>>(filters);
                 foreach (var rule in myJson["rules"])
                 {
-                    if ((rule["field"].ToLower() == "categoryid"))
+                    if ((rule["field"].Value.ToLower() == "categoryid"))
                     {
                         searchCategoryID = Convert.ToInt32(rule["data"].Value);
                     }
-                    if ((rule["field"].ToLower() == "categoryname"))
+                    if ((rule["field"].Value.ToLower() == "categoryname"))
                     {
                         searchCategoryName = Convert.ToString(rule["data"].Value);
                     }

@@ -7,8 +7,6 @@ using Acg2RazorEfAPI.Models;
 using Acg2RazorEfAPI.Domain;
 using Acg2RazorEfAPI.BusinessObject;
 using Acg2RazorEfAPI.BusinessObject.Base;
-using Acg2RazorEfAPI.Models.Base;
-using Acg2RazorEfAPI.Controller;
 
 namespace Acg2RazorEf.Pages
 {

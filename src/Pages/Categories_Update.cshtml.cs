@@ -1,6 +1,5 @@
 using Acg2RazorEfAPI.BusinessObject;
 using Acg2RazorEfAPI.Domain;
-using Acg2RazorEfAPI.Domain.Exceptions;
 using System;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.RazorPages;

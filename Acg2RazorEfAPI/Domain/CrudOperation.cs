@@ -1,0 +1,10 @@
+namespace Acg2RazorEfAPI.Domain
+{
+	public enum CrudOperation
+	{
+		Add,
+		Edit,
+		Insert = Add,
+		Update = Edit
+	}
+}
