@@ -4,7 +4,7 @@ namespace Acg2RazorEfAPI.BusinessObject
 {
 	public class Categories : Base.CategoriesBase
 	{
-		[Key]
+		[Key, ScaffoldColumn(false)]
 		public int CategoryID { get; set; }
 
 		[Required, StringLength(15)]

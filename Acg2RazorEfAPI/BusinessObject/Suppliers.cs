@@ -5,7 +5,7 @@ namespace Acg2RazorEfAPI.BusinessObject
 {
 	public class Suppliers : Base.SuppliersBase
 	{
-		[Key]
+		[Key, ScaffoldColumn(false)]
 		public int SupplierID { get; set; }
 
 		[Required, StringLength(40)]
