@@ -18,6 +18,8 @@ namespace Acg2RazorEf.Pages
         public Acg2RazorEfAPI.Domain.CrudOperation Operation;
         public void OnGet()
         {
+            SuppliersDropDownListData = SuppliersBase.SelectSuppliersDropDownListData();
+            CategoriesDropDownListData = CategoriesBase.SelectCategoriesDropDownListData();
         }
 
         public IActionResult OnPostSubmit()
@@ -36,6 +38,7 @@ namespace Acg2RazorEf.Pages
                         ModelState.AddModelError("", ex.Message);
                 }
             }
+            OnGet();
             return Page();
         }
     }
