@@ -23,6 +23,7 @@ namespace Acg2RazorEf.Tests
 			var database = Path.Combine(Path.GetTempPath(), "Northwind-" + Guid.NewGuid() + ".db");
 			var host = Program.BuildWebHost(new[] { "--urls", "http://127.0.0.1:0", "--ConnectionStrings:Northwind=Data Source=" + database });
 			host.Start();
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => File.Delete(database);
 			Client = new HttpClient { BaseAddress = new Uri(host.ServerFeatures.Get<IServerAddressesFeature>().Addresses.First()) };
 		}
 
