@@ -20,7 +20,7 @@ namespace Acg2RazorEf
         public void ConfigureServices(IServiceCollection services)
         {
 			services.AddMvc(o => o.EnableEndpointRouting = false);
-			services.AddAntiforgery(o => o.HeaderName = "XSRF - TOKEN");
+			services.AddAntiforgery(o => o.HeaderName = "XSRF-TOKEN");
 			NorthwindContext.ConnectionString = Configuration.GetConnectionString("Northwind");
 			using (var db = new NorthwindContext()) db.Database.EnsureCreated();
 		}

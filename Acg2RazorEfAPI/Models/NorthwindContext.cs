@@ -27,11 +27,13 @@ namespace Acg2RazorEfAPI.Models
 			using (var db = new NorthwindContext()) return query(db);
 		}
 
-		// A sort expression is "Column dir"; one whose column is empty sorts by the primary key.
+		// A sort expression is "Column dir"; a column that is not one of T's columns sorts by the primary key, a dir other than desc ascending.
 		internal static List<T> SelectSkipAndTake<T>(IQueryable<T> query, string key, int takeRows, int skipRows, string sortExpression)
 		{
-			if (string.IsNullOrWhiteSpace(sortExpression) || sortExpression.StartsWith(" ")) sortExpression = key + sortExpression;
-			return query.OrderBy(sortExpression).Skip(skipRows).Take(takeRows).ToList();
+			var parts = (sortExpression ?? "").Split(' ');
+			var column = Query(db => db.Model.FindEntityType(typeof(T)).GetProperties().Select(x => x.Name).FirstOrDefault(x => x.Equals(parts[0], StringComparison.OrdinalIgnoreCase))) ?? key;
+			var descending = parts.Length > 1 && parts[1].Equals("desc", StringComparison.OrdinalIgnoreCase);
+			return query.OrderBy(column + (descending ? " desc" : "")).Skip(skipRows).Take(takeRows).ToList();
 		}
 
 		protected override void OnModelCreating(ModelBuilder modelBuilder)

@@ -49,7 +49,7 @@ namespace Acg2RazorEf.Pages
             var firstIndex = _page * rows - rows;
             var data = Acg2RazorEfAPI.BusinessObject.Base.CategoriesBase.SelectSkipAndTakeDynamicWhere(searchCategoryID, searchCategoryName, rows, firstIndex, GetSafeOrderBy(sidx, sord));
             var totalPages = (int)Math.Ceiling((float)totalRecords / (float)rows);
-            var jsonData = (data == null) ? new JsonResult("{ total = 0, page = 0, records = 0, rows = null }") : new JsonResult(new
+            var jsonData = (data == null) ? new JsonResult(new { total = 0, page = 0, records = 0, rows = (object)null }) : new JsonResult(new
             {
                 total = totalPages,
                 page = _page,

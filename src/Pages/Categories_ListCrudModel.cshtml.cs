@@ -18,21 +18,21 @@ namespace Acg2RazorEf.Pages
 			SetData();
 		}
 
-		public IActionResult OnGetAdd(string serializedData)
+		public IActionResult OnPostAdd(string serializedData)
 		{
 			BusinessObject.Categories obj = JsonConvert.DeserializeObject<BusinessObject.Categories>(serializedData);
 			CategoriesFunctions.AddOrEdit(obj, Acg2RazorEfAPI.Domain.CrudOperation.Add, true);
 			return new JsonResult(true);
 		}
 		
-		public IActionResult OnGetUpdate(string serializedData)
+		public IActionResult OnPostUpdate(string serializedData)
 		{
 			BusinessObject.Categories obj = JsonConvert.DeserializeObject<BusinessObject.Categories>(serializedData);
 			CategoriesFunctions.AddOrEdit(obj, Acg2RazorEfAPI.Domain.CrudOperation.Edit, true);
 			return new JsonResult(true);
 		}
 		
-		public IActionResult OnGetRemove(int id)
+		public IActionResult OnPostRemove(int id)
 		{
 			CategoriesBase.Delete(id);
 			return new JsonResult(true);
@@ -80,7 +80,7 @@ namespace Acg2RazorEf.Pages
 				return new JsonResult(JsonData);
 			}
 
-			else return new JsonResult("{ total = 0, page = 0, records = 0, rows = null }");
+			else return new JsonResult(new { total = 0, page = 0, records = 0, rows = (object)null });
 		}
 	}
 }

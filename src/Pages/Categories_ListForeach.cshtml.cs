@@ -38,7 +38,7 @@ namespace Acg2RazorEf.Pages
 		}
 
 
-		public IActionResult OnGetRemove(int id)
+		public IActionResult OnPostRemove(int id)
 		{
 
 			CategoriesBase.Delete(id);

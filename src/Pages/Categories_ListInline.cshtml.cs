@@ -23,7 +23,7 @@ namespace Acg2RazorEf.Pages
 
 		#region Add Edit Remove
 
-		public IActionResult OnGetRemove(int id)
+		public IActionResult OnPostRemove(int id)
 		{
 
 			CategoriesBase.Delete(id);
@@ -31,7 +31,7 @@ namespace Acg2RazorEf.Pages
 			return new JsonResult(true);
 		}
 
-		public IActionResult OnGetAdd(string serializedData)
+		public IActionResult OnPostAdd(string serializedData)
 		{
 			var objCategories = JsonConvert.DeserializeObject<Categories>(serializedData);
 
@@ -41,7 +41,7 @@ namespace Acg2RazorEf.Pages
 			return new JsonResult(true);
 		}
 
-		public IActionResult OnGetUpdate(int id, string serializedData)
+		public IActionResult OnPostUpdate(int id, string serializedData)
 		{
 			var objCategories = JsonConvert.DeserializeObject<Categories>(serializedData);
 
@@ -67,7 +67,7 @@ namespace Acg2RazorEf.Pages
 			var totalPages = (int)Math.Ceiling((float)itemCount / (float)rows);
 
 			if (objCategorieses == null)
-				return new JsonResult("{ total = 0, page = 0, records = 0, rows = null }");
+				return new JsonResult(new { total = 0, page = 0, records = 0, rows = (object)null });
 
 
 			var gridData = new

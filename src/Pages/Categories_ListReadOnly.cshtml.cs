@@ -28,7 +28,7 @@ namespace Acg2RazorEf.Pages
 			var totalPages = (int)Math.Ceiling((float)itemCount / (float)rows);
 
 			if (objCategorieses == null)
-				return new JsonResult("{ total = 0, page = 0, records = 0, rows = null }");
+				return new JsonResult(new { total = 0, page = 0, records = 0, rows = (object)null });
 
 
 			var gridData = new

@@ -48,7 +48,7 @@ namespace Acg2RazorEf.Pages
             }
             else
             {
-                var jsonData = "{ total = 0, page = 0, records = 0, rows = null }";
+                var jsonData = new { total = 0, page = 0, records = 0, rows = (object)null };
                 return new JsonResult(jsonData);
             }
         }

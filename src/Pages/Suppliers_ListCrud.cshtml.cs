@@ -16,19 +16,19 @@ namespace Acg2RazorEf.Pages
         {
             SetData();
         }
-        public IActionResult OnGetAdd(string serializedData)
+        public IActionResult OnPostAdd(string serializedData)
         {
             Suppliers objSuppliers = JsonConvert.DeserializeObject<Suppliers>(serializedData);
             SuppliersFunctions.AddOrEdit(objSuppliers, Acg2RazorEfAPI.Domain.CrudOperation.Add, true);
             return new JsonResult(true);
         }
-        public IActionResult OnGetUpdate(string serializedData)
+        public IActionResult OnPostUpdate(string serializedData)
         {
             Suppliers objSuppliers = JsonConvert.DeserializeObject<Suppliers>(serializedData);
             SuppliersFunctions.AddOrEdit(objSuppliers, Acg2RazorEfAPI.Domain.CrudOperation.Edit, true);
             return new JsonResult(true);
         }
-        public IActionResult OnGetRemove(int id)
+        public IActionResult OnPostRemove(int id)
         {
             Acg2RazorEfAPI.BusinessObject.Base.SuppliersBase.Delete(id);
             return new JsonResult(true);
@@ -76,7 +76,7 @@ namespace Acg2RazorEf.Pages
             }
             else
             {
-                var jsonData = "{ total = 0, page = 0, records = 0, rows = null }";
+                var jsonData = new { total = 0, page = 0, records = 0, rows = (object)null };
                 return new JsonResult(jsonData);
             }
         }

@@ -8,7 +8,7 @@ namespace Acg2RazorEf.Pages
 {
     public class Suppliers_ListCrudRedirectModel : PageModel
     {
-        public IActionResult OnGetRemove(int id)
+        public IActionResult OnPostRemove(int id)
         {
             Acg2RazorEfAPI.BusinessObject.Base.SuppliersBase.Delete(id);
             return new JsonResult(true);
@@ -53,7 +53,7 @@ namespace Acg2RazorEf.Pages
             }
             else
             {
-                var jsonData = "{ total = 0, page = 0, records = 0, rows = null }";
+                var jsonData = new { total = 0, page = 0, records = 0, rows = (object)null };
                 return new JsonResult(jsonData);
             }
         }

@@ -37,9 +37,12 @@ namespace Acg2RazorEf.Tests
 			Assert.Equal(newest.CategoryID.ToString(), (string)grid["rows"][0]["cell"][0]);
 			Assert.Equal(2, grid["rows"].Count());
 			Assert.Equal("1", (string)Site.Grid(page + "?handler=GridData&sidx=&sord=asc&_page=1&rows=2")["rows"][0]["cell"][0]);
+			Assert.Equal("1", (string)Site.Grid(page + "?handler=GridData&sidx=Unknown&sord=asc&_page=1&rows=2")["rows"][0]["cell"][0]);
 
 			if (page.EndsWith("ReadOnly") || page.EndsWith("ScrollLoad")) return;
 			Site.Get(page + "?handler=Remove&id=" + newest.CategoryID);
+			Assert.NotNull(CategoriesBase.SelectByPrimaryKey(newest.CategoryID));
+			Assert.True(Site.Ajax(page, "Remove", new Dictionary<string, string> { ["id"] = newest.CategoryID.ToString() }).IsSuccessStatusCode);
 			Assert.Null(CategoriesBase.SelectByPrimaryKey(newest.CategoryID));
 		}
 
@@ -58,16 +61,16 @@ namespace Acg2RazorEf.Tests
 		}
 
 		[Theory]
-		[InlineData("/Categories_ListCrudModel?handler=Update&serializedData=")]
-		[InlineData("/Categories_ListInline?handler=Update&id={0}&serializedData=")]
-		public void GridAddsAndUpdatesRows(string update)
+		[InlineData("/Categories_ListCrudModel")]
+		[InlineData("/Categories_ListInline")]
+		public void GridAddsAndUpdatesRows(string page)
 		{
 			var tag = NewTag();
-			Site.Get(update.Split('?')[0] + "?handler=Add&serializedData=" + Uri.EscapeDataString("{\"CategoryName\":\"" + tag + "\",\"Description\":\"added\"}"));
+			Site.Ajax(page, "Add", new Dictionary<string, string> { ["serializedData"] = "{\"CategoryName\":\"" + tag + "\",\"Description\":\"added\"}" });
 			var added = Find(tag);
 			Assert.Equal("added", added.Description);
 
-			Site.Get(string.Format(update, added.CategoryID) + Uri.EscapeDataString("{\"CategoryID\":\"" + added.CategoryID + "\",\"CategoryName\":\"" + tag + "\",\"Description\":\"updated\"}"));
+			Site.Ajax(page, "Update", new Dictionary<string, string> { ["id"] = added.CategoryID.ToString(), ["serializedData"] = "{\"CategoryID\":\"" + added.CategoryID + "\",\"CategoryName\":\"" + tag + "\",\"Description\":\"updated\"}" });
 			Assert.Equal("updated", CategoriesBase.SelectByPrimaryKey(added.CategoryID).Description);
 		}
 
@@ -85,7 +88,8 @@ namespace Acg2RazorEf.Tests
 			Assert.Contains("<strong>1</strong>", html);
 			Assert.Contains("href=\"?handler=GridData&sidx=CategoryName&sord=desc&_page=2\"", html);
 
-			Site.Get("/Categories_ListForeach?handler=Remove&id=" + last.CategoryID);
+			Assert.Contains("<td>1</td>", Site.Get("/Categories_ListForeach?handler=GridData&sidx=Unknown&sord=asc&_page=1"));
+			Site.Ajax("/Categories_ListForeach", "Remove", new Dictionary<string, string> { ["id"] = last.CategoryID.ToString() });
 			Assert.Null(Find(tag + "9"));
 		}
 

@@ -43,5 +43,13 @@ namespace Acg2RazorEf.Tests
 			fields["__RequestVerificationToken"] = token;
 			return Client.PostAsync(page.Split('?')[0] + "?handler=" + handler, new FormUrlEncodedContent(fields)).Result;
 		}
+
+		// Posts to a grid page's handler as its script does, with the page's antiforgery token in the XSRF-TOKEN header.
+		public static HttpResponseMessage Ajax(string page, string handler, Dictionary<string, string> fields)
+		{
+			var request = new HttpRequestMessage(HttpMethod.Post, page + "?handler=" + handler) { Content = new FormUrlEncodedContent(fields) };
+			request.Headers.Add("XSRF-TOKEN", Regex.Match(Get(page), "\"XSRF-TOKEN\": \"([^\"]+)\"").Groups[1].Value);
+			return Client.SendAsync(request).Result;
+		}
 	}
 }

@@ -18,7 +18,7 @@ namespace Acg2RazorEf.Tests
 		{
 			Assert.Contains("<table id=\"grid\">", Site.Get(page));
 			var tag = NewTag();
-			Site.Get("/Suppliers_ListCrud?handler=Add&serializedData=" + Uri.EscapeDataString("{\"CompanyName\":\"" + tag + "\",\"Region1\":\"WA\"}"));
+			Site.Ajax("/Suppliers_ListCrud", "Add", new Dictionary<string, string> { ["serializedData"] = "{\"CompanyName\":\"" + tag + "\",\"Region1\":\"WA\"}" });
 
 			var grid = Site.Grid(page + "?handler=GridData&sidx=SupplierID&sord=desc&_page=1&rows=1");
 			Assert.Equal(SuppliersBase.GetRecordCount(), (int)grid["records"]);
@@ -26,8 +26,10 @@ namespace Acg2RazorEf.Tests
 			Assert.Equal(new[] { tag, "WA" }, new[] { cells[1], cells[6] });
 
 			Site.Get(page + "?handler=Remove&id=" + cells[0]);
+			Assert.NotNull(SuppliersBase.SelectByPrimaryKey(int.Parse(cells[0])));
+			Site.Ajax(page, "Remove", new Dictionary<string, string> { ["id"] = cells[0] });
 			Assert.Null(SuppliersBase.SelectByPrimaryKey(int.Parse(cells[0])));
-			Assert.Equal(HttpStatusCode.InternalServerError, Site.Client.GetAsync(page + "?handler=Remove&id=1").Result.StatusCode);
+			Assert.Equal(HttpStatusCode.InternalServerError, Site.Ajax(page, "Remove", new Dictionary<string, string> { ["id"] = "1" }).StatusCode);
 			Assert.NotNull(SuppliersBase.SelectByPrimaryKey(1));
 		}
 
@@ -35,9 +37,12 @@ namespace Acg2RazorEf.Tests
 		public void GridUpdatesASupplier()
 		{
 			var tag = NewTag();
-			Site.Get("/Suppliers_ListCrud?handler=Add&serializedData=" + Uri.EscapeDataString("{\"CompanyName\":\"" + tag + "\"}"));
+			Site.Ajax("/Suppliers_ListCrud", "Add", new Dictionary<string, string> { ["serializedData"] = "{\"CompanyName\":\"" + tag + "\"}" });
 			var id = SuppliersBase.SelectSkipAndTake(1, 0, "SupplierID desc").Single().SupplierID;
-			Site.Get("/Suppliers_ListCrud?handler=Update&serializedData=" + Uri.EscapeDataString("{\"SupplierID\":\"" + id + "\",\"CompanyName\":\"" + tag + "\",\"Phone\":\"555\"}"));
+			var update = "{\"SupplierID\":\"" + id + "\",\"CompanyName\":\"" + tag + "\",\"Phone\":\"555\"}";
+			Site.Get("/Suppliers_ListCrud?handler=Update&serializedData=" + Uri.EscapeDataString(update));
+			Assert.Null(SuppliersBase.SelectByPrimaryKey(id).Phone);
+			Site.Ajax("/Suppliers_ListCrud", "Update", new Dictionary<string, string> { ["serializedData"] = update });
 			Assert.Equal("555", SuppliersBase.SelectByPrimaryKey(id).Phone);
 		}
 
