@@ -48,7 +48,7 @@ namespace Acg2RazorEf.Pages
             var totalRecords = Acg2RazorEfAPI.BusinessObject.Base.CategoriesBase.GetRecordCountDynamicWhere(searchCategoryID, searchCategoryName);
             var firstIndex = _page * rows - rows;
             var data = Acg2RazorEfAPI.BusinessObject.Base.CategoriesBase.SelectSkipAndTakeDynamicWhere(searchCategoryID, searchCategoryName, rows, firstIndex, GetSafeOrderBy(sidx, sord));
-            var totalPages = (int)Math.Ceiling((float)totalRecords / (float)rows);
+            var totalPages = (int)Math.Ceiling((float)totalRecords / rows);
             var jsonData = (data == null) ? new JsonResult(new { total = 0, page = 0, records = 0, rows = (object)null }) : new JsonResult(new
             {
                 total = totalPages,

@@ -61,7 +61,7 @@ namespace Acg2RazorEf.Pages
 			var skipRows = (currentPage * aspPagerGridNumberOfRows) - aspPagerGridNumberOfRows;
 
 			var itemCount = CategoriesBase.GetRecordCount();
-			var totalPages = (int)Math.Ceiling((float)itemCount / (float)aspPagerGridNumberOfRows);
+			var totalPages = (int)Math.Ceiling((float)itemCount / aspPagerGridNumberOfRows);
 
 			var objCategorieses = CategoriesBase.SelectSkipAndTake(aspPagerGridNumberOfRows, skipRows, String.Concat(sidx, " ", sord));
 

@@ -25,7 +25,7 @@ namespace Acg2RazorEf.Pages
 			var objCategorieses = CategoriesBase.SelectSkipAndTake(rows, skipRows, String.Concat(sidx, " ", sord));
 
 
-			var totalPages = (int)Math.Ceiling((float)itemCount / (float)rows);
+			var totalPages = (int)Math.Ceiling((float)itemCount / rows);
 
 			if (objCategorieses == null)
 				return new JsonResult(new { total = 0, page = 0, records = 0, rows = (object)null });
@@ -38,7 +38,7 @@ namespace Acg2RazorEf.Pages
 				records = itemCount,
 				rows = objCategorieses.Select(objCategories => new
 				{
-					id = (int)objCategories.CategoryID,
+					id = objCategories.CategoryID,
 					cell = new[] { objCategories.CategoryID.ToString(), objCategories.CategoryName, objCategories.Description }
 				}).ToArray()
 			};

@@ -10,11 +10,10 @@ namespace Acg2RazorEf.Pages
     {
         public IActionResult OnGetGridDataWithTotals(string sidx, string sord, int _page, int rows)
         {
-            int totalRecords = default(int);
-            totalRecords = ProductsBase.GetRecordCount();
+            int totalRecords = ProductsBase.GetRecordCount();
             int intStart = (_page * rows) - rows;
             var list = ProductsBase.SelectSkipAndTake(rows, intStart, sidx + " " + sord, true);
-            int totalPages = (int)Math.Ceiling((float)totalRecords / (float)rows);
+            int totalPages = (int)Math.Ceiling((float)totalRecords / rows);
             if (list!=null)
             {
                 //To exclude the nulls in data passed to json object per jqgrid documentation https://www.trirand.com/jqgridwiki/doku.php?id=wiki:retrieving_data

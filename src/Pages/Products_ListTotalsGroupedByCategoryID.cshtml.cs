@@ -13,11 +13,10 @@ namespace Acg2RazorEf.Pages
             //Just needed when include the total.  If you don't include the total then you need to comment this out.
             string defaultOrderBy = "CategoryName asc, ";
             sidx = sidx.Replace(defaultOrderBy, "");
-            int totalRecords = default(int);
-            totalRecords = ProductsBase.GetRecordCount();
+            int totalRecords = ProductsBase.GetRecordCount();
             int intStart = (_page * rows) - rows;
             var list = ProductsBase.SelectSkipAndTake(rows, intStart, sidx + " " + sord, true);
-            int totalPages = (int)Math.Ceiling((float)totalRecords / (float)rows);
+            int totalPages = (int)Math.Ceiling((float)totalRecords / rows);
             if (list!=null)
             {
                 //To exclude the nulls in data passed to json object per jqgrid documentation https://www.trirand.com/jqgridwiki/doku.php?id=wiki:retrieving_data

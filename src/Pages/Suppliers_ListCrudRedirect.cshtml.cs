@@ -17,11 +17,10 @@ namespace Acg2RazorEf.Pages
         public IActionResult OnGetGridData(string sidx, string sord, int _page, int rows, bool isforJqGrid = true)
         {
             
-            int totalRecords = default(int);
-            totalRecords = SuppliersBase.GetRecordCount();
+            int totalRecords = SuppliersBase.GetRecordCount();
             int intStart = (_page * rows) - rows;
             var list = SuppliersBase.SelectSkipAndTake(rows, intStart, sidx + " " + sord);
-            int totalPages = (int)Math.Ceiling((float)totalRecords / (float)rows);
+            int totalPages = (int)Math.Ceiling((float)totalRecords / rows);
             if (list!=null)
             {
                 //To exclude the nulls in data passed to json object per jqgrid documentation https://www.trirand.com/jqgridwiki/doku.php?id=wiki:retrieving_data
