@@ -15,8 +15,7 @@ namespace Acg2RazorEf.Pages
 
 		public void OnGet(int id, string returnUrl)
 		{
-			BusinessObject.Categories obj = CategoriesBase.SelectByPrimaryKey(id);
-			Categories = obj;
+			Categories = CategoriesBase.SelectByPrimaryKey(id);
 			ReturnUrl = returnUrl;
 		}
     }

@@ -30,11 +30,7 @@ namespace Acg2RazorEf.Pages
 		// Events
 		public void OnGet()
 		{
-			var sidx = String.Empty;
-			var sord = String.Empty;
-			var _page = (int?)1;
-
-			GetData(sidx, sord, _page);
+			GetData(String.Empty, String.Empty, 1);
 		}
 
 
@@ -57,7 +53,7 @@ namespace Acg2RazorEf.Pages
 			var aspPagerGridNumberOfRows = Functions.GetGridNumberOfRows();
 			var aspPagerNumberOfPagesToShow = Functions.GetGridNumberOfPagesToShow();
 
-			int currentPage = _page == null ? 1 : Convert.ToInt32(_page);
+			int currentPage = _page ?? 1;
 			var skipRows = (currentPage * aspPagerGridNumberOfRows) - aspPagerGridNumberOfRows;
 
 			var itemCount = CategoriesBase.GetRecordCount();
@@ -65,7 +61,7 @@ namespace Acg2RazorEf.Pages
 
 			var objCategorieses = CategoriesBase.SelectSkipAndTake(aspPagerGridNumberOfRows, skipRows, String.Concat(sidx, " ", sord));
 
-			var gridFieldNames1 = new string[,]
+			var gridFieldNames = new string[,]
 			{
 				{ "CategoryID",        "Category ID"	 },
 				{ "CategoryName",        "Category Name"	 },
@@ -79,7 +75,7 @@ namespace Acg2RazorEf.Pages
 
 			// Assign to Model Properties
 			CategoriesData = objCategorieses;
-			CategoriesFieldNames = gridFieldNames1;
+			CategoriesFieldNames = gridFieldNames;
 			TotalPages = totalPages;
 			CurrentPage = currentPage;
 			FieldToSort = string.IsNullOrEmpty(sidx) ? "CategoryID" : sidx;

@@ -41,13 +41,13 @@ namespace Acg2RazorEf.Pages
            else
                 objTemp.ReorderLevelHidden = null;
             objTemp.Discontinued = objProducts.Discontinued;
-            var objModal = new AddEditProductsPartialModel();
-            objModal.SuppliersDropDownListData = SuppliersBase.SelectSuppliersDropDownListData();
-            objModal.CategoriesDropDownListData = CategoriesBase.SelectCategoriesDropDownListData();
-            objModal.Operation= Acg2RazorEfAPI.Domain.CrudOperation.Edit;
-            objModal.ReturnUrl = returnUrl;
-            objModal.Products = objTemp;
-            PartialModel = objModal;
+            var objModel = new AddEditProductsPartialModel();
+            objModel.SuppliersDropDownListData = SuppliersBase.SelectSuppliersDropDownListData();
+            objModel.CategoriesDropDownListData = CategoriesBase.SelectCategoriesDropDownListData();
+            objModel.Operation= Acg2RazorEfAPI.Domain.CrudOperation.Edit;
+            objModel.ReturnUrl = returnUrl;
+            objModel.Products = objTemp;
+            PartialModel = objModel;
             ReturnUrl = returnUrl;
         }
 

@@ -16,10 +16,10 @@ namespace Acg2RazorEf.Pages
 
         public void OnGet(string returnUrl)
         {
-            var objModal = new AddEditSuppliersPartialModel();
-            objModal.Operation= Acg2RazorEfAPI.Domain.CrudOperation.Add;
-            objModal.ReturnUrl = returnUrl;
-            PartialModel = objModal;
+            var objModel = new AddEditSuppliersPartialModel();
+            objModel.Operation= Acg2RazorEfAPI.Domain.CrudOperation.Add;
+            objModel.ReturnUrl = returnUrl;
+            PartialModel = objModel;
             ReturnUrl = returnUrl;
         }
 

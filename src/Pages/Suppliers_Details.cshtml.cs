@@ -13,8 +13,7 @@ namespace Acg2RazorEf.Pages
         public string ReturnUrl { get; set; }
         public void OnGet(int id, string returnUrl)
         {
-            var objSuppliers = Acg2RazorEfAPI.BusinessObject.Base.SuppliersBase.SelectByPrimaryKey(id);
-            Suppliers = objSuppliers;
+            Suppliers = Acg2RazorEfAPI.BusinessObject.Base.SuppliersBase.SelectByPrimaryKey(id);
             ReturnUrl = returnUrl;
         }
     }
