@@ -28,10 +28,11 @@ namespace Acg2RazorEfAPI.Models
 		}
 
 		// A sort expression is "Column dir"; a column that is not one of T's columns sorts by the primary key, a dir other than desc ascending.
-		internal List<T> SelectSkipAndTake<T>(IQueryable<T> query, string key, int takeRows, int skipRows, string sortExpression)
+		internal List<T> SelectSkipAndTake<T>(IQueryable<T> query, int takeRows, int skipRows, string sortExpression)
 		{
 			var parts = (sortExpression ?? "").Split(' ');
-			var column = Model.FindEntityType(typeof(T)).GetProperties().Select(x => x.Name).FirstOrDefault(x => x.Equals(parts[0], StringComparison.OrdinalIgnoreCase)) ?? key;
+			var entity = Model.FindEntityType(typeof(T));
+			var column = entity.GetProperties().Select(x => x.Name).FirstOrDefault(x => x.Equals(parts[0], StringComparison.OrdinalIgnoreCase)) ?? entity.FindPrimaryKey().Properties[0].Name;
 			var descending = parts.Length > 1 && parts[1].Equals("desc", StringComparison.OrdinalIgnoreCase);
 			return query.OrderBy(column + (descending ? " desc" : "")).Skip(skipRows).Take(takeRows).ToList();
 		}

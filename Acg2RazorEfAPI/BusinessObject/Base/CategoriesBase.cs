@@ -32,7 +32,7 @@ namespace Acg2RazorEfAPI.BusinessObject.Base
 		public static List<Categories> SelectSkipAndTake(int takeRows, int skipRows, string sortExpression) => SelectSkipAndTakeDynamicWhere(null, null, takeRows, skipRows, sortExpression);
 
 		public static List<Categories> SelectSkipAndTakeDynamicWhere(int? categoryID, string categoryName, int takeRows, int skipRows, string sortExpression) =>
-			NorthwindContext.Query(db => db.SelectSkipAndTake(Where(db, categoryID, categoryName), "CategoryID", takeRows, skipRows, sortExpression));
+			NorthwindContext.Query(db => db.SelectSkipAndTake(Where(db, categoryID, categoryName), takeRows, skipRows, sortExpression));
 
 		public static List<Categories> SelectAllDynamicWhere(int? categoryID, string categoryName) => SelectAllDynamicWhere(categoryID, categoryName, null);
 

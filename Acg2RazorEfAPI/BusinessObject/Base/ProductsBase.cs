@@ -44,7 +44,7 @@ namespace Acg2RazorEfAPI.BusinessObject.Base
 
 		// loadRelated: also loads each product's Category and Supplier
 		public static List<Products> SelectSkipAndTake(int takeRows, int skipRows, string sortExpression, bool loadRelated) =>
-			NorthwindContext.Query(db => db.SelectSkipAndTake(loadRelated ? db.Products.Include(x => x.Category).Include(x => x.Supplier) : db.Products.AsQueryable(), "ProductID", takeRows, skipRows, sortExpression));
+			NorthwindContext.Query(db => db.SelectSkipAndTake(loadRelated ? db.Products.Include(x => x.Category).Include(x => x.Supplier) : db.Products.AsQueryable(), takeRows, skipRows, sortExpression));
 
 		public static List<Products> SelectSkipAndTakeBySupplierID(int takeRows, int skipRows, string sortExpression, int supplierID) =>
 			SelectSkipAndTakeDynamicWhere(null, null, supplierID, null, null, null, null, null, null, null, takeRows, skipRows, sortExpression);
@@ -53,7 +53,7 @@ namespace Acg2RazorEfAPI.BusinessObject.Base
 			SelectSkipAndTakeDynamicWhere(null, null, null, categoryID, null, null, null, null, null, null, takeRows, skipRows, sortExpression);
 
 		public static List<Products> SelectSkipAndTakeDynamicWhere(int? productID, string productName, int? supplierID, int? categoryID, string quantityPerUnit, decimal? unitPrice, short? unitsInStock, short? unitsOnOrder, short? reorderLevel, bool? discontinued, int takeRows, int skipRows, string sortExpression) =>
-			NorthwindContext.Query(db => db.SelectSkipAndTake(Where(db.Products, productID, productName, supplierID, categoryID, quantityPerUnit, unitPrice, unitsInStock, unitsOnOrder, reorderLevel, discontinued), "ProductID", takeRows, skipRows, sortExpression));
+			NorthwindContext.Query(db => db.SelectSkipAndTake(Where(db.Products, productID, productName, supplierID, categoryID, quantityPerUnit, unitPrice, unitsInStock, unitsOnOrder, reorderLevel, discontinued), takeRows, skipRows, sortExpression));
 
 		public static List<Products> SelectAllDynamicWhere(int? productID, string productName, int? supplierID, int? categoryID, string quantityPerUnit, decimal? unitPrice, short? unitsInStock, short? unitsOnOrder, short? reorderLevel, bool? discontinued) =>
 			SelectAllDynamicWhere(productID, productName, supplierID, categoryID, quantityPerUnit, unitPrice, unitsInStock, unitsOnOrder, reorderLevel, discontinued, null);

@@ -21,6 +21,6 @@ namespace Acg2RazorEfAPI.BusinessObject.Base
 		public static int GetRecordCount() => NorthwindContext.Query(db => db.Suppliers.Count());
 
 		public static List<Suppliers> SelectSkipAndTake(int takeRows, int skipRows, string sortExpression) =>
-			NorthwindContext.Query(db => db.SelectSkipAndTake(db.Suppliers, "SupplierID", takeRows, skipRows, sortExpression));
+			NorthwindContext.Query(db => db.SelectSkipAndTake(db.Suppliers, takeRows, skipRows, sortExpression));
 	}
 }
